@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class PlayerControl : MonoBehaviour
+{
+	public static bool isdead;
+
+	public static bool startGame;
+
+	public bool crash;
+
+	public bool lapCompletebool;
+
+	private void Start()
+	{
+		PlayerControl.isdead = false;
+		PlayerControl.startGame = true;
+	}
+}

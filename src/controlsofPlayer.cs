@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class controlsofPlayer : MonoBehaviour
+{
+	public bool groundHit;
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class endlessTallguyControl : MonoBehaviour
+{
+	public static bool startGame;
+
+	public bool crash;
+
+	private void Start()
+	{
+		endlessTallguyControl.startGame = true;
+	}
+}

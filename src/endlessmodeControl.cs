@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class endlessmodeControl : MonoBehaviour
+{
+	public bool crash;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class handleArrow : MonoBehaviour
+{
+	public static bool start;
+
+	private void Start()
+	{
+		handleArrow.start = true;
+	}
+}
