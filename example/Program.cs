@@ -65,10 +65,10 @@ public static class Program
 				}
 				break;
 			case "put":
-				GameObject.Find(word[1]).transform.position = new Vector3(float.Parse(word[2]), float.Parse(word[3]), float.Parse(word[4]));
+				GameObject.Find(word[1]).transform.position = Vector(word);
 				break;
 			case "speed":
-				GameObject.Find(word[1]).GetComponent<Rigidbody>().velocity = new Vector3(float.Parse(word[2]), float.Parse(word[3]), float.Parse(word[4]));
+				GameObject.Find(word[1]).GetComponent<Rigidbody>().velocity = Vector(word);
 				break;
 			case "show":
 				Show();
@@ -79,6 +79,11 @@ public static class Program
 				Console.WriteLine("unknown command: " + line);
 				break;
 		}
+	}
+
+	private static Vector3 Vector(string[] word)
+	{
+		return new Vector3(float.Parse(word[2]), float.Parse(word[3]), float.Parse(word[4]));
 	}
 
 	private static void Show()
