@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class Opponentendless : MonoBehaviour
@@ -43,7 +42,7 @@ public class Opponentendless : MonoBehaviour
 
 	private void Start()
 	{
-		left = (right = false);
+		left = right = false;
 		crashed = false;
 		isAttacking = false;
 		unstability = false;
@@ -56,7 +55,7 @@ public class Opponentendless : MonoBehaviour
 		opponent.animation.Play(race.name, PlayMode.StopAll);
 		opponent.animation[punch.name].speed = 2f;
 		opponent.animation[attack.name].speed = 2f;
-		xposition = base.transform.position.x;
+		xposition = transform.position.x;
 		// This uses an exact float compare, so only spawns placed at exactly these x values get an
 		// inward drift side.
 		if (xposition == 7.462253f)
@@ -84,17 +83,17 @@ public class Opponentendless : MonoBehaviour
 			}
 			// When the rival is 2 to 5 units ahead of the player, it is pulled back 1 unit per
 			// step, keeping it close.
-			if (base.transform.position.z - player.position.z >= 2f && base.transform.position.z - player.position.z <= 5f && !playerCrashed)
+			if (transform.position.z - player.position.z >= 2f && transform.position.z - player.position.z <= 5f && !playerCrashed)
 			{
-				base.transform.position -= new Vector3(0f, 0f, 1f);
+				transform.position -= Vector3.forward;
 			}
-			if (start && left && base.transform.position.x <= -1.8f)
+			if (start && left && transform.position.x <= -1.8f)
 			{
-				base.transform.position += new Vector3(0.1f, 0f, 0f);
+				transform.position += new Vector3(0.1f, 0f, 0f);
 			}
-			if (start && right && base.transform.position.x >= 7.6f)
+			if (start && right && transform.position.x >= 7.6f)
 			{
-				base.transform.position -= new Vector3(0.1f, 0f, 0f);
+				transform.position -= new Vector3(0.1f, 0f, 0f);
 			}
 			wheelFL.Rotate(0f, 0f, 1000f * Time.deltaTime);
 			wheelRL.Rotate(0f, 0f, 1000f * Time.deltaTime);
@@ -105,8 +104,8 @@ public class Opponentendless : MonoBehaviour
 		}
 		if (crashed)
 		{
-			base.transform.rigidbody.velocity = Vector3.zero;
-			base.transform.rigidbody.angularVelocity = Vector3.zero;
+			transform.rigidbody.velocity = Vector3.zero;
+			transform.rigidbody.angularVelocity = Vector3.zero;
 		}
 	}
 
@@ -116,15 +115,15 @@ public class Opponentendless : MonoBehaviour
 		{
 			return;
 		}
-		RaycastHit hitInfo = default(RaycastHit);
+		RaycastHit hitInfo;
 		Debug.DrawRay(opponent.position + new Vector3(0.4f, 1f, 0f), Vector3.right * 1.5f, Color.red);
-		if (Physics.Raycast(opponent.transform.position + new Vector3(0.4f, 1f, 0f), Vector3.right, out hitInfo, 1.5f))
+		if (Physics.Raycast(opponent.position + new Vector3(0.4f, 1f, 0f), Vector3.right, out hitInfo, 1.5f))
 		{
 			Debug.DrawRay(opponent.position, Vector3.right, Color.red);
 			if (hitInfo.collider.tag.Contains("Player"))
 			{
-				int num = UnityEngine.Random.Range(0, 2);
-				if (num == 0)
+				int move = Random.Range(0, 2);
+				if (move == 0)
 				{
 					isAttacking = true;
 					if (attackOnce)
@@ -132,11 +131,11 @@ public class Opponentendless : MonoBehaviour
 						attackOnce = false;
 						// The sign of scale.x faces the rival toward the side being hit. The 1.5
 						// magnitude threshold assumes a scale of about ±1.5 or more.
-						if (base.transform.localScale.x <= -1.5f)
+						if (transform.localScale.x <= -1.5f)
 						{
-							Vector3 localScale = base.transform.localScale;
+							Vector3 localScale = transform.localScale;
 							localScale.x *= -1f;
-							base.transform.localScale = localScale;
+							transform.localScale = localScale;
 						}
 						// attackOnce blocks new attacks until attackOn clears it after the clip
 						// length. isAttacking stops the race clip from overriding the attack.
@@ -144,17 +143,17 @@ public class Opponentendless : MonoBehaviour
 						opponent.animation.Play(attack.name, PlayMode.StopAll);
 					}
 				}
-				else if (num == 1)
+				else if (move == 1)
 				{
 					isAttacking = true;
 					if (punchOnce)
 					{
 						punchOnce = false;
-						if (base.transform.localScale.x >= 1.5f)
+						if (transform.localScale.x >= 1.5f)
 						{
-							Vector3 localScale2 = base.transform.localScale;
-							localScale2.x *= -1f;
-							base.transform.localScale = localScale2;
+							Vector3 localScale = transform.localScale;
+							localScale.x *= -1f;
+							transform.localScale = localScale;
 						}
 						opponent.animation.Play(punch.name, PlayMode.StopAll);
 						Invoke("punchOn", punch.length);
@@ -163,39 +162,39 @@ public class Opponentendless : MonoBehaviour
 			}
 		}
 		// This mirrors the right-side check. The scale flips are reversed so each move faces left.
-		if (Physics.Raycast(opponent.transform.position + new Vector3(-0.4f, 1f, 0f), Vector3.left, out hitInfo, 1.5f))
+		if (Physics.Raycast(opponent.position + new Vector3(-0.4f, 1f, 0f), Vector3.left, out hitInfo, 1.5f))
 		{
 			Debug.DrawRay(opponent.position + new Vector3(-0.4f, 1f, 0f), Vector3.left * 5f, Color.red);
 			if (hitInfo.collider.tag.Contains("Player"))
 			{
-				int num2 = UnityEngine.Random.Range(0, 2);
-				if (num2 == 0)
+				int move = Random.Range(0, 2);
+				if (move == 0)
 				{
 					isAttacking = true;
 					if (attackOnce)
 					{
 						attackOnce = false;
-						if (base.transform.localScale.x >= 1.5f)
+						if (transform.localScale.x >= 1.5f)
 						{
-							Vector3 localScale3 = base.transform.localScale;
-							localScale3.x *= -1f;
-							base.transform.localScale = localScale3;
+							Vector3 localScale = transform.localScale;
+							localScale.x *= -1f;
+							transform.localScale = localScale;
 						}
 						Invoke("attackOn", attack.length);
 						opponent.animation.Play(attack.name, PlayMode.StopAll);
 					}
 				}
-				else if (num2 == 1)
+				else if (move == 1)
 				{
 					isAttacking = true;
 					if (punchOnce)
 					{
 						punchOnce = false;
-						if (base.transform.localScale.x <= -1.5f)
+						if (transform.localScale.x <= -1.5f)
 						{
-							Vector3 localScale4 = base.transform.localScale;
-							localScale4.x *= -1f;
-							base.transform.localScale = localScale4;
+							Vector3 localScale = transform.localScale;
+							localScale.x *= -1f;
+							transform.localScale = localScale;
 						}
 						opponent.animation.Play(punch.name, PlayMode.StopAll);
 						Invoke("punchOn", punch.length);
