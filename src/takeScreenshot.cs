@@ -8,7 +8,7 @@ public class takeScreenshot : MonoBehaviour
 
 	private void Start()
 	{
-		this.pause = false;
+		pause = false;
 		// GetInt returns 0 when the key is absent, so the counter starts numbering at 1 on first
 		// run and persists across sessions.
 		if (PlayerPrefs.GetInt("Screen") == 0)
@@ -21,14 +21,14 @@ public class takeScreenshot : MonoBehaviour
 	{
 		if (Input.GetKeyDown(KeyCode.P))
 		{
-			if (!this.pause)
+			if (!pause)
 			{
-				this.pause = true;
+				pause = true;
 				Time.timeScale = 0f;
 			}
 			else
 			{
-				this.pause = false;
+				pause = false;
 				Time.timeScale = 1f;
 			}
 		}
@@ -36,7 +36,7 @@ public class takeScreenshot : MonoBehaviour
 		{
 			// Held key captures every frame, each file numbered before the counter increments.
 			Application.CaptureScreenshot("Screenshot" + PlayerPrefs.GetInt("Screen") + ".png", 2);
-			MonoBehaviour.print("Screen = " + PlayerPrefs.GetInt("Screen"));
+			print("Screen = " + PlayerPrefs.GetInt("Screen"));
 			PlayerPrefs.SetInt("Screen", PlayerPrefs.GetInt("Screen") + 1);
 		}
 	}
