@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -37,23 +36,22 @@ public class MotorCamera : MonoBehaviour
 
 	private void Start()
 	{
-		MotorCamera.reverse = false;
+		reverse = false;
 		if (Application.loadedLevelName.Contains("scene"))
 		{
-			MotorCamera.followPlayer = false;
+			followPlayer = false;
 		}
 		else
 		{
-			MotorCamera.followPlayer = true;
+			followPlayer = true;
 		}
 	}
 
 	private void Update()
 	{
-		if (MotorCamera.followPlayer)
+		if (followPlayer)
 		{
-			PlayerControl component = target.GetComponent<PlayerControl>();
-			if (MotorCamera.reverse)
+			if (reverse)
 			{
 				// Normally the camera sits 180 degrees behind the target. In reverse it looks from
 				// the front.
@@ -65,10 +63,6 @@ public class MotorCamera : MonoBehaviour
 			}
 			float y = Mathf.SmoothDampAngle(transform.eulerAngles.y, target.eulerAngles.y + backAngle, ref yVelocity, smooth);
 			float x = Mathf.SmoothDampAngle(transform.eulerAngles.x, target.eulerAngles.x + Angle, ref xVelocity, smooth);
-			Vector3 position = target.position;
-			// This offset is computed but later overwritten, because the final position comes from
-			// the line-of-sight result.
-			position += Quaternion.Euler(50f, y, 0f) * new Vector3(0f, 0f, 5f);
 			transform.eulerAngles = new Vector3(28.955f, y, 0f);
 			Vector3 direction = transform.rotation * -Vector3.forward;
 			float d = AdjustLineOfSight(target.position + new Vector3(0f, 3f, 0f), direction);
@@ -80,7 +74,7 @@ public class MotorCamera : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		if (MotorCamera.afterboost)
+		if (afterboost)
 		{
 			// Distance shrinks by 0.05 per fixed step until it is 8 or less. Then timeScale goes
 			// back to 1 and the flag is cleared.
@@ -91,7 +85,7 @@ public class MotorCamera : MonoBehaviour
 			if (distance <= 8f)
 			{
 				Time.timeScale = 1f;
-				MotorCamera.afterboost = false;
+				afterboost = false;
 			}
 		}
 	}
