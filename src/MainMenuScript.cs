@@ -70,7 +70,7 @@ public class MainMenuScript : MonoBehaviour
 
 	private Rect helpBtn;
 
-	private Rect levelSelecBtn;
+	private Rect levelSelectBtn;
 
 	private Rect level1;
 
@@ -130,9 +130,9 @@ public class MainMenuScript : MonoBehaviour
 		biggerRect = new Rect(Screen.width * 0.71f, Screen.height * 0.008f, Screen.width * 0.14f, Screen.width * 0.14f * 67 / 200);
 		smallerRect = new Rect(Screen.width * 0.72f, Screen.height * 0.016f, Screen.width * 0.12f, Screen.width * 0.12f * 67 / 200);
 		addtextureRect = new Rect(Screen.width * 0.125f, 0f, Screen.width * 0.75f, Screen.width * 0.75f * 80 / 1024);
-		if (MainMenuScript.showInterstitial)
+		if (showInterstitial)
 		{
-			MainMenuScript.showInterstitial = false;
+			showInterstitial = false;
 		}
 		// A missing "SoundOff" key reads as 0, which means the first launch starts with sound on.
 		if (PlayerPrefs.GetInt("SoundOff") == 0)
@@ -150,7 +150,7 @@ public class MainMenuScript : MonoBehaviour
 			sound.normal.background = (Resources.Load("soundOFF") as Texture2D);
 		}
 		bikeSelectionBool = false;
-		helpScreenRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		helpScreenRect = new Rect(0f, 0f, Screen.width, Screen.height);
 		levelSelectBool = false;
 		QuitMenu = false;
 		helpbool = false;
@@ -160,7 +160,7 @@ public class MainMenuScript : MonoBehaviour
 	/// Each call flips between the big and small rect. Update calls it about every half second
 	/// while the quit menu is open.
 	/// </summary>
-	private void reset1()
+	private void pulsePauseAdButton()
 	{
 		if (resize)
 		{
@@ -197,7 +197,7 @@ public class MainMenuScript : MonoBehaviour
 			AudioListener.volume = 0f;
 			sound.normal.background = (Resources.Load("soundOFF") as Texture2D);
 		}
-		helpScreenRect = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		helpScreenRect = new Rect(0f, 0f, Screen.width, Screen.height);
 		playBtn = new Rect(Screen.width * 0.78f, Screen.height * 0.7f, Screen.width * 0.22f, Screen.width * 0.22f * 85 / 275);
 		shareBtn = new Rect(Screen.width * 0.85f, Screen.height * 0.46f, Screen.width * 0.15f, Screen.width * 0.15f * 64 / 209);
 		rateusBtn = new Rect(Screen.width * 0.81f, Screen.height * 0.58f, Screen.width * 0.2f, Screen.width * 0.2f * 64 / 253);
@@ -209,7 +209,7 @@ public class MainMenuScript : MonoBehaviour
 		level1 = new Rect(Screen.width * 0.25f, Screen.height * 0.49f, Screen.width * 0.1f, Screen.width * 0.1f);
 		level2 = new Rect(Screen.width * 0.45f, Screen.height * 0.49f, Screen.width * 0.1f, Screen.width * 0.1f);
 		level3 = new Rect(Screen.width * 0.65f, Screen.height * 0.49f, Screen.width * 0.1f, Screen.width * 0.1f);
-		levelSelecBtn = new Rect(Screen.width * 0.07f, Screen.height * 0.2f, Screen.width * 0.22f, Screen.width * 0.22f * 90 / 300);
+		levelSelectBtn = new Rect(Screen.width * 0.07f, Screen.height * 0.2f, Screen.width * 0.22f, Screen.width * 0.22f * 90 / 300);
 	}
 
 	private void Update()
@@ -230,7 +230,7 @@ public class MainMenuScript : MonoBehaviour
 			adder += deltaTime;
 			if (adder > 0.5f)
 			{
-				Invoke("reset1", 0f);
+				Invoke("pulsePauseAdButton", 0f);
 				adder = 0f;
 			}
 			if (PlayerPrefs.GetInt("SoundOff") == 0)
@@ -318,7 +318,7 @@ public class MainMenuScript : MonoBehaviour
 		}
 		if (helpbool)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), helpTexture);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), helpTexture);
 		}
 		if (QuitMenu)
 		{
