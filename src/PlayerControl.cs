@@ -12,7 +12,7 @@ public class PlayerControl : MonoBehaviour
 
 	private void Start()
 	{
-		PlayerControl.isdead = false;
-		PlayerControl.startGame = true;
+		isdead = false;
+		startGame = true;
 	}
 }

@@ -8,6 +8,6 @@ public class endlessTallguyControl : MonoBehaviour
 
 	private void Start()
 	{
-		endlessTallguyControl.startGame = true;
+		startGame = true;
 	}
 }

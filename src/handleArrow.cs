@@ -6,6 +6,6 @@ public class handleArrow : MonoBehaviour
 
 	private void Start()
 	{
-		handleArrow.start = true;
+		start = true;
 	}
 }
