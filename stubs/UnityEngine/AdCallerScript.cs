@@ -9,6 +9,6 @@ public class AdCallerScript : MonoBehaviour
 	public void destroyBanner()
 	{
 		banner = false;
-		MonoBehaviour.print("banner destroyed");
+		print("banner destroyed");
 	}
 }

@@ -7,16 +7,16 @@ public class GoogleAnalyticsV3 : MonoBehaviour
 
 	private void Awake()
 	{
-		GoogleAnalyticsV3.instance = this;
+		instance = this;
 	}
 
 	public void LogScreen(string title)
 	{
-		MonoBehaviour.print("analytics screen: " + title);
+		print("analytics screen: " + title);
 	}
 
 	public void StartSession()
 	{
-		MonoBehaviour.print("analytics session started");
+		print("analytics session started");
 	}
 }
