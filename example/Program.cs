@@ -36,6 +36,7 @@ public static class Program
 		{
 			Race();
 		}
+		new GameObject("Screenshot").AddComponent<takeScreenshot>();
 	}
 
 	public static void Run(string line)
@@ -127,7 +128,6 @@ public static class Program
 		menu.BgMusic.AddComponent<AudioSource>();
 		new GameObject("AdCallerObject").AddComponent<AdCallerScript>();
 		new GameObject("GoogleAnalytics").AddComponent<GoogleAnalyticsV3>();
-		new GameObject("Screenshot").AddComponent<takeScreenshot>();
 	}
 
 	private static void Race()
@@ -166,7 +166,6 @@ public static class Program
 			typeof(ObjectController).GetField(bike.name).SetValue(controller, bike.transform);
 		}
 		new GameObject("handleArrow").AddComponent<handleArrow>();
-		new GameObject("Screenshot").AddComponent<takeScreenshot>();
 	}
 
 	// A box 1 wide, 3 high and 2 long, so that a rival's side rays, 1 above it, meet the Player alongside.
